@@ -9,8 +9,7 @@ public class MainMenuPanel : MonoBehaviour {
 	public GameObject SoundOnButn;
 	public GameObject SoundOffButn;
 	/// <summary>
-	/// Choosing one mode sets only its own flag and never clears the other two, so more than one
-	/// can be true at once.
+	/// Choosing one mode sets its own flag and clears the other two, so only one is true at once.
 	/// </summary>
 	public static bool SteerUse;
 	public static bool tiiltuse;
@@ -93,6 +92,7 @@ public class MainMenuPanel : MonoBehaviour {
 		TiltLight.SetActive (false);
 		SteeringLight.SetActive (true);
 		SteerUse = true;
+		UsingleftRight = tiiltuse = false;
 	}
 
 	public void LeftRight()
@@ -101,6 +101,7 @@ public class MainMenuPanel : MonoBehaviour {
 		TiltLight.SetActive (false);
 		leftRightLight.SetActive (true);
 		UsingleftRight = true;
+		SteerUse = tiiltuse = false;
 	}
 
 	public void tilt()
@@ -110,6 +111,7 @@ public class MainMenuPanel : MonoBehaviour {
 		SteeringLight.SetActive (false);
 		TiltLight.SetActive (true);
 		tiiltuse = true;
+		SteerUse = UsingleftRight = false;
 		
 	}
 

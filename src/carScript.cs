@@ -76,14 +76,13 @@ public class carScript : MonoBehaviour {
 		person3 = GameObject.FindGameObjectWithTag ("banda3");
 
 
-		// Only the first person found has its animation turned off, because of the else-if chain.
 		if (person1 != null) {
 			person1.GetComponent<Animation> ().enabled = false;
 		}
-		else if(person2 != null) {
+		if(person2 != null) {
 			person2.GetComponent<Animation> ().enabled = false;
 		}
-		else if (person3 != null) {
+		if (person3 != null) {
 			person3.GetComponent<Animation> ().enabled = false;
 		}
 
@@ -320,8 +319,7 @@ public class carScript : MonoBehaviour {
 
 				yield return new WaitForSeconds (2f);
 
-				// The third passenger spawns at cube3, the same spot as the second.
-				person3GO = Instantiate (FemalePrefab, cube3.transform.position, cube7.transform.localRotation) as GameObject;
+				person3GO = Instantiate (FemalePrefab, cube4.transform.position, cube7.transform.localRotation) as GameObject;
 				person3GO.transform.LookAt (cube7.transform);
 				DropPerson3 = true;
 
@@ -451,8 +449,8 @@ public class carScript : MonoBehaviour {
 
 
 	/// <summary>
-	/// Moves person2 and person3 along the markers by banda2counter stage. Stage 6 bumps the
-	/// counter to 7, so the last step runs for one frame only.
+	/// Moves person2 and person3 along the markers by banda2counter stage; each stage lasts until
+	/// the next banda2 or banda3 trigger, and stage 6 ends when person2 reaches cube4.
 	/// </summary>
 	void movingPerson2()
 	{
@@ -505,8 +503,6 @@ public class carScript : MonoBehaviour {
 				if(banda2counter == 6){
 					person2.transform.LookAt (cube4.transform);
 					person2.transform.position = Vector3.MoveTowards (person2.transform.position, cube4.transform.position, step);
-
-					banda2counter += 1;
 				}
 
 

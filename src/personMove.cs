@@ -30,13 +30,10 @@ public class personMove : MonoBehaviour {
 
 			secondPersonAnimate = true;
 
-		} 
-
-			// Runs for any collider, not only banda2, so any trigger contact sets twoPersonMove
-			// 2.5 s later.
 			yield return new WaitForSeconds (2.5f);
 
 			twoPersonMove = true;
+		} 
 
 
 
