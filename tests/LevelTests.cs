@@ -1,10 +1,11 @@
+using System.Globalization;
 using System.Linq;
 using Xunit;
 
 // Jobs 7 to 15 of the job list: a level from its start to its complete or fail panel.
 public class LevelTests {
 	static float Number (string line) {
-		return float.Parse (line.Split ("text=")[1].TrimEnd ('%'));
+		return float.Parse (line.Split ("text=")[1], CultureInfo.InvariantCulture);
 	}
 
 	[Fact]
