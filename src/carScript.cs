@@ -450,7 +450,7 @@ public class carScript : MonoBehaviour {
 
 	/// <summary>
 	/// Moves person2 and person3 along the markers by banda2counter stage; each stage lasts until
-	/// the next banda2 or banda3 trigger, and stage 6 ends when person2 reaches cube4.
+	/// the next banda2 or banda3 trigger, the last one until person2 reaches cube4.
 	/// </summary>
 	void movingPerson2()
 	{

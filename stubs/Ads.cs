@@ -7,11 +7,8 @@ using System.Collections.Generic;
 namespace admob {
 	public class AdSize {
 		public static AdSize Banner = new AdSize (320, 50);
-		public int width, height;
 
 		public AdSize (int width, int height) {
-			this.width = width;
-			this.height = height;
 		}
 	}
 
