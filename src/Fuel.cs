@@ -28,6 +28,11 @@ public class Fuel : MonoBehaviour
 				PlayerPrefs.SetFloat ("currentFuel",currentFuel.fillAmount);
 				ratiotext.text = (currentFuel.fillAmount * 100).ToString("0") + "%";
 			}
+			else
+			{
+				currentFuel.fillAmount = PlayerPrefs.GetFloat("currentFuel");
+				ratiotext.text = (currentFuel.fillAmount * 100).ToString("0") + "%";
+			}
 
 			firstfuelCounter++;
 		}

@@ -81,9 +81,9 @@ public class GamePlayPanelScript : MonoBehaviour
 				admob.Admob.Instance().showInterstitial();
 				admob.Admob.Instance().loadInterstitial();
 				adBool1 = false;
+				Fuel.videoCounter = 2;
+				Fuel.fuelIsEmpty = 2;
 			}
-			Fuel.videoCounter = 2;
-			Fuel.fuelIsEmpty = 2;
 		}
 
 		fuelMoneyText.text = PlayerPrefs.GetInt ("Totalpoints").ToString();

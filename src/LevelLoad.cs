@@ -10,7 +10,7 @@ public class LevelLoad : MonoBehaviour
 
 	void Start () 
 	{
-		if(PlayerPrefs.GetInt("selectCar") == 1)
+		if(PlayerPrefs.GetInt("selectCar", 1) == 1)
 		{
 			Instantiate (Car1.transform, cube.transform.position, cube.transform.rotation);
 		}

@@ -240,7 +240,9 @@ public class carScript : MonoBehaviour {
 				if (person1 != null) {
 					person1.GetComponent<Animation> ().enabled = true;
 				}
-				person2.GetComponent<Animation> ().enabled = true;
+				if (person2 != null) {
+					person2.GetComponent<Animation> ().enabled = true;
+				}
 
 				DoorGari.GetComponent<Animator> ().enabled = true;
 
@@ -254,9 +256,15 @@ public class carScript : MonoBehaviour {
 
 				yield return new WaitForSeconds (12f);
 
-				person1.GetComponent<Animation> ().enabled = false;
-				person2.GetComponent<Animation> ().enabled = false;
-				person3.GetComponent<Animation> ().enabled = false;
+				if (person1 != null) {
+					person1.GetComponent<Animation> ().enabled = false;
+				}
+				if (person2 != null) {
+					person2.GetComponent<Animation> ().enabled = false;
+				}
+				if (person3 != null) {
+					person3.GetComponent<Animation> ().enabled = false;
+				}
 
 				if (person3 != null && person2 != null && person1 != null) {
 					person1.GetComponent<Animation> ().enabled = false;

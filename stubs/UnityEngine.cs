@@ -186,12 +186,12 @@ namespace UnityEngine {
 		}
 	}
 
-	// Kept in memory for the run; a key that was never set reads as 0.
+	// Kept in memory for the run; a key that was never set reads as the default given, else 0.
 	public static class PlayerPrefs {
 		public static SortedDictionary<string, object> values = new SortedDictionary<string, object> ();
 
-		public static int GetInt (string key) {
-			return values.TryGetValue (key, out object v) && v is int i ? i : 0;
+		public static int GetInt (string key, int defaultValue = 0) {
+			return values.TryGetValue (key, out object v) && v is int i ? i : defaultValue;
 		}
 
 		public static void SetInt (string key, int value) {
