@@ -314,20 +314,20 @@ public class carScript : MonoBehaviour {
 
 				DoorGari.GetComponent<Animator> ().enabled = true;
 
-				person1GO = Instantiate (Person1Prefab, cube2.transform.position, cube7.transform.localRotation) as GameObject;
+				person1GO = Instantiate (Person1Prefab, cube2.transform.position, cube7.transform.localRotation);
 				person1GO.transform.LookAt (cube7.transform);
 				yield return new WaitForSeconds (1f);
 				DropPerson1 = true;
 
 				yield return new WaitForSeconds (2f);
 
-				person2GO = Instantiate (Person2Prefab, cube3.transform.position, cube7.transform.localRotation) as GameObject;
+				person2GO = Instantiate (Person2Prefab, cube3.transform.position, cube7.transform.localRotation);
 				person2GO.transform.LookAt (cube7.transform);
 				DropPerson2 = true;
 
 				yield return new WaitForSeconds (2f);
 
-				person3GO = Instantiate (FemalePrefab, cube4.transform.position, cube7.transform.localRotation) as GameObject;
+				person3GO = Instantiate (FemalePrefab, cube4.transform.position, cube7.transform.localRotation);
 				person3GO.transform.LookAt (cube7.transform);
 				DropPerson3 = true;
 
