@@ -38,7 +38,7 @@ class Program {
 			type.GetMethod (call[1]).Invoke (script, null);
 			break;
 		case "wait":
-			for (int n = (int) Math.Round (float.Parse (words[1]) * 60); n > 0 && !Engine.quit; n--)
+			for (int n = (int) Math.Round (float.Parse (words[1]) / Engine.frame); n > 0 && !Engine.quit; n--)
 				Engine.Frame ();
 			break;
 		case "touch":

@@ -1,6 +1,6 @@
 using Xunit;
 
-// The passengers' walk into and out of the bus (issue 4, cases 1 to 4; case 5 is in MenuTests).
+// The passengers' walk into and out of the bus: who waits, who walks where, and where each one gets off.
 public class FaultTests {
 	[Fact]
 	public void WaitingPeopleStandStillUntilTheSecondReachesTheTrigger () {

@@ -2,7 +2,7 @@ using System.Globalization;
 using System.Linq;
 using Xunit;
 
-// Jobs 7 to 15 of the job list: a level from its start to its complete or fail panel.
+// A level from its start to its complete or fail panel: the bus, pickup, timer, fuel, drop-off and panels.
 public class LevelTests {
 	static float Number (string line) {
 		return float.Parse (line.Split ("text=")[1], CultureInfo.InvariantCulture);

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs 1 to 6 of the job list: the menu, its panels and links, and level selection.
+// The menu, its panels and links, the steering choice, and level selection.
 public class MenuTests {
 	[Fact]
 	public void MainMenuOpensOnItsTimedSequence () {
